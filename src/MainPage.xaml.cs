@@ -66,7 +66,7 @@ namespace TreeViewDragCueSpecial
 			{
 				DataItem item = new DataItem()
 				{
-					Name = string.Format(@"Item " + i)
+					Name = "Item " + i
 				};
 
 				rootCollection.Add(item);
